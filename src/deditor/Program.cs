@@ -19,12 +19,12 @@ namespace deditor
       }
       else
       {
-        // The lowercased path, not the original, is passed on to the editor. Any other extension
-        // ends the program without showing a window.
+        // The extension is tested on the lowercased path; the path is passed on as given. Any
+        // other extension ends the program without showing a window.
         string lower = args[0].ToLower();
         if (!lower.EndsWith(".html") && !lower.EndsWith(".htm") && (!lower.EndsWith(".js") && !lower.EndsWith(".css")))
           return;
-        Application.Run((Form) new Editor2(lower));
+        Application.Run((Form) new Editor2(args[0]));
       }
     }
   }

@@ -4,13 +4,10 @@ using System.Text;
 using ActiproSoftware.SyntaxEditor;
 using System.Windows.Forms;
 
-using ComponentFactory.Krypton;
 using ComponentFactory.Krypton.Toolkit;
 using ComponentFactory.Krypton.Navigator;
 using System.IO;
 using ActiproSoftware.SyntaxEditor.Addons.Xml;
-using ActiproSoftware.SyntaxEditor.Addons.Web;
-using ActiproSoftware.Shared;
 
 using deditor.api;
 using ComponentFactory.Krypton.Docking;

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
 using System.IO;
-using Mou18.IO;
 
 using deditor.api;
 using System.Diagnostics;
