@@ -38,6 +38,12 @@ namespace deditor
             }
         }
         #endregion
+        #region 保存文件
+        private void 保存ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            ucEditor1.SaveFile();
+        }
+        #endregion
         #region 保存配置
         private void Editor2_FormClosed(object sender, FormClosedEventArgs e)
         {
@@ -60,6 +66,7 @@ namespace deditor
             this.menuStrip = new System.Windows.Forms.MenuStrip();
             this.文件ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.打开文件夹ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.保存ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.folderBrowserDialog = new System.Windows.Forms.FolderBrowserDialog();
             this.ucFileExploer1 = new deditor.UI.ucFileExploer();
             this.ucEditor1 = new deditor.UI.ucEditor();
@@ -79,7 +86,8 @@ namespace deditor
             // 文件ToolStripMenuItem
             // 
             this.文件ToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.打开文件夹ToolStripMenuItem});
+            this.打开文件夹ToolStripMenuItem,
+            this.保存ToolStripMenuItem});
             this.文件ToolStripMenuItem.Name = "文件ToolStripMenuItem";
             this.文件ToolStripMenuItem.Text = "文件(&F)";
             // 
@@ -88,6 +96,13 @@ namespace deditor
             this.打开文件夹ToolStripMenuItem.Name = "打开文件夹ToolStripMenuItem";
             this.打开文件夹ToolStripMenuItem.Text = "打开文件夹(&O)";
             this.打开文件夹ToolStripMenuItem.Click += new System.EventHandler(this.打开文件夹ToolStripMenuItem_Click);
+            // 
+            // 保存ToolStripMenuItem
+            // 
+            this.保存ToolStripMenuItem.Name = "保存ToolStripMenuItem";
+            this.保存ToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.S)));
+            this.保存ToolStripMenuItem.Text = "保存(&S)";
+            this.保存ToolStripMenuItem.Click += new System.EventHandler(this.保存ToolStripMenuItem_Click);
             // 
             // ucFileExploer1
             // 
@@ -133,6 +148,7 @@ namespace deditor
         private System.Windows.Forms.MenuStrip menuStrip;
         private System.Windows.Forms.ToolStripMenuItem 文件ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 打开文件夹ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem 保存ToolStripMenuItem;
         private System.Windows.Forms.FolderBrowserDialog folderBrowserDialog;
         private deditor.UI.ucFileExploer ucFileExploer1;
         private deditor.UI.ucEditor ucEditor1;

@@ -51,8 +51,8 @@ namespace deditor.UI
         #endregion
         #region 接受通知
         /// <summary>
-        /// Only "addfile" messages are handled; anything else, or a message that is not a FormInfo,
-        /// is ignored.
+        /// "addfile" and "loadfile" open a file, "inserttag" inserts the snippet at the caret of the
+        /// active editor; anything else, or a message that is not a FormInfo, is ignored.
         /// </summary>
         private void MiddleModule_eventSend(object sender, object msg)
         {
@@ -61,9 +61,16 @@ namespace deditor.UI
             {
                 switch (info.frmname)
                 {
+                    case "loadfile":
                     case "addfile":
                         string path = info.para.ToString();
                         AddFileToEditor(path);
+                        break;
+                    case "inserttag":
+                        if (ActiveEditor != null)
+                        {
+                            ActiveEditor.SelectedView.InsertText(info.para.ToString());
+                        }
                         break;
                     default:
                         break;
@@ -140,10 +147,26 @@ namespace deditor.UI
             Encoding encoding = dk.GetEncoding(enc);
             //读取文件       
             syntaxEditor.Document.LoadFile(path, encoding);
+            // SaveFile writes the file back in the encoding it was read in.
+            syntaxEditor.Tag = encoding;
 
             syntaxEditor.Focus();
 
 
+        }
+        #endregion
+        #region 保存文档
+        /// <summary>
+        /// Writes the active tab's text back to its file in the encoding it was read in; with no
+        /// tab open nothing happens.
+        /// </summary>
+        public void SaveFile()
+        {
+            SyntaxEditor editor = ActiveEditor;
+            if (editor != null)
+            {
+                Comm.WriteFile(docknav.SelectedPage.Tag.ToString(), editor.Document.Text, (Encoding)editor.Tag);
+            }
         }
         #endregion
         #region 关闭文档
