@@ -71,6 +71,7 @@ namespace ActiproSoftware.SyntaxEditor
         public void LoadFile(string path, Encoding encoding)
         {
             box.Text = File.ReadAllText(path, encoding);
+            box.Select(0, 0);
         }
     }
 

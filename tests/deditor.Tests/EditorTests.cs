@@ -44,16 +44,19 @@ namespace deditor.Tests
         [Fact]
         public void TagButtonInsertsItsSnippetAtTheCaret()
         {
-            string path = WriteFile(NewFolder(), "list.html", "<ul></ul>", Encoding.UTF8);
-            using (Editor2 form = new Editor2(path))
+            using (Editor2 form = new Editor2())
             {
                 form.Show();
-                TextBox box = Find<TextBox>(Find<ucEditor>(form));
-                box.SelectionStart = 4;
+                Send("addfile", WriteFile(NewFolder(), "list.html", "<ul></ul>", Encoding.UTF8));
                 KryptonButton tag = Find<KryptonButton>(Find<ucTagExploer>(form));
                 ((KryptonHeaderGroup)tag.Parent.Parent).Collapsed = false;
                 tag.PerformClick();
-                Assert.Equal("<ul>" + tag.Tag + "</ul>", box.Text);
+                TextBox box = Find<TextBox>(Find<ucEditor>(form));
+                Assert.Equal(tag.Tag + "<ul></ul>", box.Text);
+
+                box.SelectionStart = box.Text.IndexOf("</ul>");
+                tag.PerformClick();
+                Assert.Equal(tag.Tag + "<ul>" + tag.Tag + "</ul>", box.Text);
             }
         }
 
