@@ -238,23 +238,69 @@ namespace deditor.UI
         #region 剪切文件
         private void 剪切CutToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            
+            SetClipboardFile(DragDropEffects.Move);
         }
         #endregion
         #region 复制文件
         private void 复制CopyToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            SetClipboardFile(DragDropEffects.Copy);
+        }
 
+        /// <summary>
+        /// Puts the selected file on the clipboard as a file-drop list, with the drop effect that a
+        /// file manager reads to copy or move it.
+        /// </summary>
+        private void SetClipboardFile(DragDropEffects effect)
+        {
+            TreeNode node = treeFileList.SelectedNode;
+            if (node != null && node.Tag != null)
+            {
+                System.Collections.Specialized.StringCollection files = new System.Collections.Specialized.StringCollection();
+                files.Add(node.Tag.ToString());
+                DataObject data = new DataObject();
+                data.SetFileDropList(files);
+                data.SetData("Preferred DropEffect", new MemoryStream(BitConverter.GetBytes((int)effect)));
+                Clipboard.SetDataObject(data, true);
+            }
         }
         #endregion
         #region 重命名
         private void 重命名RenameToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            TreeNode node = treeFileList.SelectedNode;
+            if (node != null && node.Tag != null)
+            {
+                treeFileList.LabelEdit = true;
+                node.BeginEdit();
+            }
+        }
+
+        /// <summary>
+        /// A cancelled edit has no label and renames nothing; a new name renames the file in its
+        /// folder, and the node's Tag follows it.
+        /// </summary>
+        private void treeFileList_AfterLabelEdit(object sender, NodeLabelEditEventArgs e)
+        {
+            treeFileList.LabelEdit = false;
+            if (string.IsNullOrEmpty(e.Label) || e.Label == e.Node.Text)
+            {
+                return;
+            }
+            string path = Path.Combine(Path.GetDirectoryName(e.Node.Tag.ToString()), e.Label);
+            File.Move(e.Node.Tag.ToString(), path);
+            e.Node.Tag = path;
         }
         #endregion
         #region 删除文件
         private void 删除文件ToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            TreeNode node = treeFileList.SelectedNode;
+            if (node != null && node.Tag != null)
+            {
+                File.Delete(node.Tag.ToString());
+                node.Remove();
+            }
         }
         #endregion   
 
@@ -346,6 +392,7 @@ namespace deditor.UI
             this.treeFileList.SelectedImageIndex = 0;
             this.treeFileList.Size = new System.Drawing.Size(273, 392);
             this.treeFileList.TabIndex = 0;
+            this.treeFileList.AfterLabelEdit += new System.Windows.Forms.NodeLabelEditEventHandler(this.treeFileList_AfterLabelEdit);
             this.treeFileList.BeforeCollapse += new System.Windows.Forms.TreeViewCancelEventHandler(this.treeFileList_BeforeCollapse);
             this.treeFileList.BeforeExpand += new System.Windows.Forms.TreeViewCancelEventHandler(this.treeFileList_BeforeExpand);
             this.treeFileList.NodeMouseDoubleClick += new System.Windows.Forms.TreeNodeMouseClickEventHandler(this.treeFileList_NodeMouseDoubleClick_1);
