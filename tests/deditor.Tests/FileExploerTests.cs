@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -61,8 +62,37 @@ namespace deditor.Tests
             Assert.Null(Node("logo.png").Tag);
         }
 
+        [DllImport("libc")]
+        private static extern uint geteuid();
+
+        [DllImport("libc")]
+        private static extern int seteuid(uint euid);
+
         [Fact]
-        public void OpenLocationStartsExplorerSelectingTheFile()
+        public void UnreadableFolderIsListedEmptyAndTheBindGoesOn()
+        {
+            string locked = Directory.CreateDirectory(Path.Combine(folder, "locked")).FullName;
+            System.Diagnostics.Process.Start("chmod", "000 " + locked).WaitForExit();
+            // Root reads any folder, so the bind runs as nobody.
+            uint user = geteuid();
+            seteuid(65534);
+            try
+            {
+                Drop(folder);
+            }
+            finally
+            {
+                seteuid(user);
+            }
+
+            Assert.Empty(Node("locked").Nodes);
+            Assert.NotNull(Node("index.html"));
+        }
+
+        [Theory]
+        [InlineData("index.html")]
+        [InlineData("logo.png")]
+        public void OpenLocationStartsExplorerSelectingTheFile(string file)
         {
             string bin = NewFolder();
             string record = Path.Combine(bin, "args");
@@ -70,13 +100,13 @@ namespace deditor.Tests
             System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(bin, "Explorer")).WaitForExit();
             Environment.SetEnvironmentVariable("PATH", bin + ":" + Environment.GetEnvironmentVariable("PATH"));
 
-            Click("index.html", "打开文件位置ToolStripMenuItem");
+            Click(file, "打开文件位置ToolStripMenuItem");
 
             for (int i = 0; i < 100 && !File.Exists(record); i++)
             {
                 Thread.Sleep(100);
             }
-            Assert.Equal("/select," + Path.Combine(folder, "index.html") + "\n", File.ReadAllText(record));
+            Assert.Equal("/select," + Path.Combine(folder, file) + "\n", File.ReadAllText(record));
         }
 
         [Theory]

@@ -12,7 +12,8 @@ using Xunit;
 namespace deditor.Tests
 {
     /// <summary>
-    /// The message bus is static and the controls never leave it, so each test starts with it empty.
+    /// The message bus is static and the controls leave it only when disposed, so each test starts
+    /// with it empty.
     /// </summary>
     public abstract class WindowTest
     {

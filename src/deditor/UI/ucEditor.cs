@@ -21,7 +21,7 @@ namespace deditor.UI
     {
         /// <summary>
         /// Each instance subscribes to the static MiddleModule.eventSend, so the event keeps this
-        /// control reachable for as long as the subscription lasts.
+        /// control reachable for as long as the subscription lasts; Dispose removes it.
         /// </summary>
         public ucEditor()
         {
@@ -193,6 +193,7 @@ namespace deditor.UI
         /// <param name="disposing">如果应释放托管资源，为 true；否则为 false。</param>
         protected override void Dispose(bool disposing)
         {
+            deditor.api.MiddleModule.eventSend -= new deditor.api.Send(MiddleModule_eventSend);
             if (disposing && (components != null))
             {
                 components.Dispose();

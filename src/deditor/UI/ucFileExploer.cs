@@ -25,7 +25,7 @@ namespace deditor.UI
             //
             InitializeComponent();
             // Subscribes to the static message bus; the subscription keeps this control
-            // referenced.
+            // referenced until Dispose removes it.
             deditor.api.MiddleModule.eventSend+=new deditor.api.Send(MiddleModule_eventSend);
         }
 
@@ -66,8 +66,8 @@ namespace deditor.UI
 
             TreeNode nodeRoot = new TreeNode();
             nodeRoot.Text = rootFolder.Name;
+            nodeRoot.Name = rootFolder.FullName;
             this.treeFileList.Nodes.Add(nodeRoot);
-            nodeRoot.Expand();    //使加载时展开根节点
 
             foreach (DirectoryInfo folder in rootFolder.GetDirectories())
             {
@@ -77,6 +77,7 @@ namespace deditor.UI
                 {
                     TreeNode nodeFolder = new TreeNode(folder.Name);
                     nodeFolder.Text = folder.Name;
+                    nodeFolder.Name = folder.FullName;
                     // Image indices follow imageList: 0 closed folder, 1 open folder, 2 html, 3
                     // image, 4 css, 5 js, 6 xml.
                     nodeFolder.ImageIndex = nodeFolder.SelectedImageIndex = 0;
@@ -88,6 +89,7 @@ namespace deditor.UI
             {
                 TreeNode nodeFile = new TreeNode();
                 nodeFile.Text = fileinfo.Name;
+                nodeFile.Name = fileinfo.FullName;
                 // ".HTML" becomes "html"; a file with no extension gives "" and falls to default.
                 string ex = fileinfo.Extension.ToLower().Replace(".", "");
                 switch (ex)
@@ -125,64 +127,72 @@ namespace deditor.UI
                 }
                 nodeRoot.Nodes.Add(nodeFile);
             }
+            nodeRoot.Expand();    //使加载时展开根节点
         }
         #endregion
         #region 动态添加节点
         /// <summary>
         /// Depth-first recursion mirroring BindTree, except that hidden files are skipped here as
-        /// well. An exception from GetDirectories or GetFiles, such as an unreadable folder, leaves
-        /// this method and ends the whole bind.
+        /// well. A folder that cannot be read is left empty and the bind goes on.
         /// </summary>
         private void PopulateTreeView(TreeNode parentNode, DirectoryInfo parentFolder)
         {
-            foreach (DirectoryInfo folder in parentFolder.GetDirectories())
+            try
             {
-                if (!folder.Attributes.ToString().Contains("Hidden"))//去掉隐藏文件
+                foreach (DirectoryInfo folder in parentFolder.GetDirectories())
                 {
-                    TreeNode nodeFolder = new TreeNode(folder.Name);
-                    nodeFolder.Text = folder.Name;
-                    nodeFolder.ImageIndex = nodeFolder.SelectedImageIndex = 0;
-                    parentNode.Nodes.Add(nodeFolder);
-                    PopulateTreeView(nodeFolder, folder);
+                    if (!folder.Attributes.ToString().Contains("Hidden"))//去掉隐藏文件
+                    {
+                        TreeNode nodeFolder = new TreeNode(folder.Name);
+                        nodeFolder.Text = folder.Name;
+                        nodeFolder.Name = folder.FullName;
+                        nodeFolder.ImageIndex = nodeFolder.SelectedImageIndex = 0;
+                        parentNode.Nodes.Add(nodeFolder);
+                        PopulateTreeView(nodeFolder, folder);
+                    }
+                }
+                foreach (FileInfo fileinfo in parentFolder.GetFiles())
+                {
+                    if (!fileinfo.Attributes.ToString().Contains("Hidden"))
+                    {
+                        TreeNode nodeFile = new TreeNode(fileinfo.Name);
+                        nodeFile.Text = fileinfo.Name;
+                        nodeFile.Name = fileinfo.FullName;
+                        string ex = fileinfo.Extension.ToLower().Replace(".", "");
+                        switch (ex)
+                        {
+                            case "htm":
+                            case "html":
+                                nodeFile.ImageIndex = nodeFile.SelectedImageIndex = 2;
+                                nodeFile.Tag = fileinfo.FullName;
+                                break;
+                            case "png":
+                            case "gif":
+                            case "jpg":
+                            case "jpeg":
+                                nodeFile.ImageIndex = nodeFile.SelectedImageIndex = 3;
+                                break;
+                            case "css":
+                                nodeFile.ImageIndex = nodeFile.SelectedImageIndex = 4;
+                                nodeFile.Tag = fileinfo.FullName;
+                                break;
+                            case "js":
+                                nodeFile.ImageIndex = nodeFile.SelectedImageIndex = 5;
+                                nodeFile.Tag = fileinfo.FullName;
+                                break;
+                            case "xml":
+                                nodeFile.ImageIndex = nodeFile.SelectedImageIndex = 6;
+                                nodeFile.Tag = fileinfo.FullName;
+                                break;
+                            default:
+                                break;
+                        }
+                        parentNode.Nodes.Add(nodeFile);
+                    }
                 }
             }
-            foreach (FileInfo fileinfo in parentFolder.GetFiles())
+            catch (UnauthorizedAccessException)
             {
-                if (!fileinfo.Attributes.ToString().Contains("Hidden"))
-                {
-                    TreeNode nodeFile = new TreeNode(fileinfo.Name);
-                    nodeFile.Text = fileinfo.Name;
-                    string ex = fileinfo.Extension.ToLower().Replace(".", "");
-                    switch (ex)
-                    {
-                        case "htm":
-                        case "html":
-                            nodeFile.ImageIndex = nodeFile.SelectedImageIndex = 2;
-                            nodeFile.Tag = fileinfo.FullName;
-                            break;
-                        case "png":
-                        case "gif":
-                        case "jpg":
-                        case "jpeg":
-                            nodeFile.ImageIndex = nodeFile.SelectedImageIndex = 3;
-                            break;
-                        case "css":
-                            nodeFile.ImageIndex = nodeFile.SelectedImageIndex = 4;
-                            nodeFile.Tag = fileinfo.FullName;
-                            break;
-                        case "js":
-                            nodeFile.ImageIndex = nodeFile.SelectedImageIndex = 5;
-                            nodeFile.Tag = fileinfo.FullName;
-                            break;
-                        case "xml":
-                            nodeFile.ImageIndex = nodeFile.SelectedImageIndex = 6;
-                            nodeFile.Tag = fileinfo.FullName;
-                            break;
-                        default:
-                            break;
-                    }
-                    parentNode.Nodes.Add(nodeFile);
-                }
             }
         }
         #endregion
@@ -207,15 +217,15 @@ namespace deditor.UI
         #endregion
         #region 打开文件位置
         /// <summary>
-        /// Starts Explorer with the item selected. For a node without Tag, null concatenates as
-        /// empty, giving "/select,\"\"".
+        /// Starts Explorer with the item selected: the path in Tag, which follows a rename, or else
+        /// the path that every node keeps in Name, so folders and images are selected too.
         /// </summary>
         private void 打开文件位置ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             TreeNode node = treeFileList.SelectedNode;
             if (node != null)
             {
-                System.Diagnostics.Process.Start("Explorer", "/select,\"" + node.Tag + "\"");
+                System.Diagnostics.Process.Start("Explorer", "/select,\"" + (node.Tag ?? node.Name) + "\"");
             }
         }
         #endregion
@@ -356,6 +366,7 @@ namespace deditor.UI
         #region 生成的代码
         protected override void Dispose(bool disposing)
         {
+            deditor.api.MiddleModule.eventSend -= new deditor.api.Send(MiddleModule_eventSend);
             if (disposing && (components != null))
             {
                 components.Dispose();

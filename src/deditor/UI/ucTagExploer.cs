@@ -49,7 +49,7 @@ namespace deditor.UI
 
                     ComponentFactory.Krypton.Toolkit.ButtonSpecHeaderGroup button1 = new ComponentFactory.Krypton.Toolkit.ButtonSpecHeaderGroup();
 
-                    button1.Type = PaletteButtonSpecStyle.ArrowUp;
+                    button1.Type = PaletteButtonSpecStyle.ArrowDown;
                     hgroup.ButtonSpecs.AddRange(new ComponentFactory.Krypton.Toolkit.ButtonSpecHeaderGroup[] { button1 });
 
                     hgroup.Size = new System.Drawing.Size(200, 503);
@@ -98,6 +98,7 @@ namespace deditor.UI
             }
             catch (Exception e1)
             {
+                MessageBox.Show("标签文件加载失败：" + e1.Message);
             }
         }
         #endregion
@@ -116,7 +117,10 @@ namespace deditor.UI
 
                 KryptonButton kryptonButton1 = sender as KryptonButton;
 
-                Clipboard.SetText(kryptonButton1.Tag.ToString());
+                if (kryptonButton1.Tag.ToString() != "")
+                {
+                    Clipboard.SetText(kryptonButton1.Tag.ToString());
+                }
 
                 //通知中间人向deditor发送待插入的字符串
                
