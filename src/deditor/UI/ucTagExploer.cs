@@ -47,10 +47,10 @@ namespace deditor.UI
                     hgroup.AccessibleName = "";
                     hgroup.AutoSize = true;
 
-                    ComponentFactory.Krypton.Toolkit.ButtonSpecHeaderGroup button1 = new ComponentFactory.Krypton.Toolkit.ButtonSpecHeaderGroup();
+                    ComponentFactory.Krypton.Toolkit.ButtonSpecHeaderGroup arrow = new ComponentFactory.Krypton.Toolkit.ButtonSpecHeaderGroup();
 
-                    button1.Type = PaletteButtonSpecStyle.ArrowDown;
-                    hgroup.ButtonSpecs.AddRange(new ComponentFactory.Krypton.Toolkit.ButtonSpecHeaderGroup[] { button1 });
+                    arrow.Type = PaletteButtonSpecStyle.ArrowDown;
+                    hgroup.ButtonSpecs.AddRange(new ComponentFactory.Krypton.Toolkit.ButtonSpecHeaderGroup[] { arrow });
 
                     hgroup.Size = new System.Drawing.Size(200, 503);
                     hgroup.StateNormal.HeaderPrimary.Content.ShortText.Font = new System.Drawing.Font("微软雅黑", 10.5F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
@@ -78,7 +78,6 @@ namespace deditor.UI
                         btn.AutoSize = true;
                         
                         tooltips.SetToolTip(btn, second.SelectSingleNode("tips").InnerText);
-                        btn.Tag = second.SelectSingleNode("value").InnerText;
                         btn.Click += new EventHandler(tagbtn_Click);
                         hgroup.Panel.Controls.Add(btn);
                         margintop = margintop + btn.Height + 1;
@@ -86,7 +85,7 @@ namespace deditor.UI
                     }
                     //手风琴点击事件
                     
-                    hgroup.MouseDown += new MouseEventHandler(hgroup_MouseDown); ;
+                    hgroup.MouseDown += new MouseEventHandler(hgroup_MouseDown);
                     
                     // Groups start collapsed; clicking a header expands it.
                     hgroup.Collapsed = true;
@@ -115,18 +114,18 @@ namespace deditor.UI
             {
                 Clipboard.Clear();
 
-                KryptonButton kryptonButton1 = sender as KryptonButton;
+                KryptonButton tagbtn = sender as KryptonButton;
 
-                if (kryptonButton1.Tag.ToString() != "")
+                if (tagbtn.Tag.ToString() != "")
                 {
-                    Clipboard.SetText(kryptonButton1.Tag.ToString());
+                    Clipboard.SetText(tagbtn.Tag.ToString());
                 }
 
                 //通知中间人向deditor发送待插入的字符串
                
                 FormInfo info = new FormInfo();
                 info.frmname = "inserttag";
-                info.para = kryptonButton1.Tag.ToString();
+                info.para = tagbtn.Tag.ToString();
                 MiddleModule.SendMessage(this, info);
                 
                 Clipboard.Clear();
@@ -151,12 +150,9 @@ namespace deditor.UI
 
             if(kh!=null)
             {
-                if (kh != null)
-                {
-                    kh.Collapsed = !(kh.Collapsed);
+                kh.Collapsed = !kh.Collapsed;
 
-                    kh.ButtonSpecs[0].Type = kh.Collapsed == true ? PaletteButtonSpecStyle.ArrowDown : PaletteButtonSpecStyle.ArrowUp;   
-                }
+                kh.ButtonSpecs[0].Type = kh.Collapsed ? PaletteButtonSpecStyle.ArrowDown : PaletteButtonSpecStyle.ArrowUp;   
             }
         }
         #endregion
