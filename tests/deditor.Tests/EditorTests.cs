@@ -32,7 +32,7 @@ namespace deditor.Tests
                 ucFileExploer tree = Find<ucFileExploer>(form);
                 TreeNode node = Field<TreeView>(tree, "treeFileList").Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "index.html");
                 TreeNodeMouseClickEventArgs click = new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 2, 0, 0);
-                MethodInvoker doubleClick = () => tree.GetType().GetMethod("treeFileList_NodeMouseDoubleClick_1", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(tree, new object[] { null, click });
+                MethodInvoker doubleClick = () => tree.GetType().GetMethod("treeFileList_NodeMouseDoubleClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(tree, new object[] { null, click });
                 doubleClick();
                 doubleClick();
 

@@ -63,8 +63,7 @@ namespace deditor.UI
                 {
                     case "loadfile":
                     case "addfile":
-                        string path = info.para.ToString();
-                        AddFileToEditor(path);
+                        AddFileToEditor(info.para.ToString());
                         break;
                     case "inserttag":
                         if (ActiveEditor != null)
@@ -102,9 +101,7 @@ namespace deditor.UI
                 }
             }
             KryptonPage kp = new KryptonPage();
-            FileInfo fi = new FileInfo(path);
-            string txt = fi.Name;
-            kp.Text = txt;
+            kp.Text = new FileInfo(path).Name;
             kp.ToolTipTitle = path;
             kp.ToolTipBody = path;
             // The duplicate check above reads this Tag, so every page must carry its full path

@@ -41,8 +41,7 @@ namespace deditor.UI
                 switch (info.frmname)
                 {
                     case "addfolder":
-                        string path = info.para.ToString();
-                        BindTree(path);
+                        BindTree(info.para.ToString());
                         break;
                     default:
                         break;
@@ -201,7 +200,7 @@ namespace deditor.UI
         /// Folders and unsupported files have no Tag, so only html, css, js and xml files are sent
         /// as "loadfile".
         /// </summary>
-        private void treeFileList_NodeMouseDoubleClick_1(object sender, TreeNodeMouseClickEventArgs e)
+        private void treeFileList_NodeMouseDoubleClick(object sender, TreeNodeMouseClickEventArgs e)
         {
             TreeNode node = e.Node;
             //如果节点不是文件夹
@@ -348,18 +347,18 @@ namespace deditor.UI
         private void treeFileList_DragDrop(object sender, DragEventArgs e)
         {
 
-            string[] path = e.Data.GetData(DataFormats.FileDrop, false) as string[];
+            string[] paths = e.Data.GetData(DataFormats.FileDrop, false) as string[];
 
             // Only the first dropped item is used, and only if it is a folder; a dropped file is
             // ignored.
-            string str = path[0];
+            string folder = paths[0];
 
-            if (!Directory.Exists(str))
+            if (!Directory.Exists(folder))
             {
                 return;
             }
 
-            BindTree(str);
+            BindTree(folder);
         }
         #endregion
 
@@ -406,7 +405,7 @@ namespace deditor.UI
             this.treeFileList.AfterLabelEdit += new System.Windows.Forms.NodeLabelEditEventHandler(this.treeFileList_AfterLabelEdit);
             this.treeFileList.BeforeCollapse += new System.Windows.Forms.TreeViewCancelEventHandler(this.treeFileList_BeforeCollapse);
             this.treeFileList.BeforeExpand += new System.Windows.Forms.TreeViewCancelEventHandler(this.treeFileList_BeforeExpand);
-            this.treeFileList.NodeMouseDoubleClick += new System.Windows.Forms.TreeNodeMouseClickEventHandler(this.treeFileList_NodeMouseDoubleClick_1);
+            this.treeFileList.NodeMouseDoubleClick += new System.Windows.Forms.TreeNodeMouseClickEventHandler(this.treeFileList_NodeMouseDoubleClick);
             this.treeFileList.DragDrop += new System.Windows.Forms.DragEventHandler(this.treeFileList_DragDrop);
             this.treeFileList.DragEnter += new System.Windows.Forms.DragEventHandler(this.treeFileList_DragEnter);
             // 
